@@ -177,7 +177,7 @@ public class PGGUIEngine : MonoBehaviour {
     public void ShowLeaderBoard() {
         ReferenceArray.inst.RateMessage.SetActive(false);
         ReferenceArray.inst.OkMain.SetActive(false);
-        GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_ID_PLACEHOLDER");
+        GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("CgkIp8matoQHEAIQAA");
     }
 
     public void ShowAchievement() {
