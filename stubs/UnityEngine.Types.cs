@@ -9,13 +9,10 @@ namespace UnityEngine
 	public record struct Vector2(float x, float y)
 	{
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public static Vector2 one { get { return new Vector2(1, 1); } }
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 	}
 
 	public record struct Vector3(float x, float y, float z)
 	{
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -27,7 +24,6 @@ namespace UnityEngine
 	public record struct Vector4(float x, float y, float z, float w)
 	{
 		public static Vector4 zero { get { return new Vector4(0, 0, 0, 0); } }
-		public static Vector4 operator +(Vector4 a, Vector4 b) { return new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w); }
 	}
 
 	public record struct Color(float r, float g, float b, float a)
@@ -100,10 +96,9 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture;
-		public Rect rect;
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
-			return new Sprite { texture = texture, rect = rect, name = texture.name };
+			return new Sprite { texture = texture, name = texture.name };
 		}
 	}
 
@@ -199,7 +194,7 @@ namespace UnityEngine.EventSystems
 		public class Entry
 		{
 			public EventTriggerType eventID;
-			public TriggerEvent callback = new TriggerEvent();
+			public TriggerEvent callback;
 		}
 	}
 }
