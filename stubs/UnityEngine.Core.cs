@@ -63,6 +63,7 @@ namespace UnityEngine
 				if (comp is Transform) continue;
 				var clone = (Component)comp.MemberwiseCloneComponent();
 				clone.gameObject = copy;
+				if (clone is MonoBehaviour b) b.awoken = b.started = false;
 				copy.Attach(clone);
 				map[comp] = clone;
 			}
