@@ -23,7 +23,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
 		static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
 		static readonly List<Component> sleeping = new List<Component>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		static int building;
 
 		internal static int frameCount;
@@ -237,7 +237,7 @@ namespace UnityEngine
 
 		static MethodInfo Find(Type type, string name, int parameters)
 		{
-			string key = type.FullName + ":" + name + ":" + parameters;
+			var key = (type, name, parameters);
 			if (methods.TryGetValue(key, out MethodInfo found)) return found;
 			for (Type t = type; found == null && t != typeof(MonoBehaviour); t = t.BaseType)
 				found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
