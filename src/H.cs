@@ -45,8 +45,8 @@ public class PGFloat {
 //------------------------------- CUSTOM PropertyChanged  ----------
 public class PGFloatSec {
 
-    float sign = 0;
-    float val;
+    double sign = 0;
+    double val;
     System.Action<float> OnChangeCallback;
 
     public PGFloatSec() {
@@ -66,7 +66,7 @@ public class PGFloatSec {
     }
 
     public float Value {
-        get { return val - sign;}
+        get { return (float)(val - sign);}
         set { val = value + sign;
               if (OnChangeCallback != null) OnChangeCallback(value);
         }

@@ -142,7 +142,7 @@ public static class PGUtils
 	
 	public static string GetRandomHexNumber(int cnt = 10)
 	{
-		return GetRandomWithCharSet(cnt, "ABCDE0123456789");
+		return GetRandomWithCharSet(cnt, "ABCDEF0123456789");
 	}
 	
 	public static string GetRandomNumber(int cnt = 10)

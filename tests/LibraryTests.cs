@@ -246,7 +246,9 @@ public class LibraryTests : EngineTest
 		Assert.Equal("1;2;3", new List<int> { 1, 2, 3 }.ToSemiColonString());
 		Assert.Equal("a,b", new[] { "a", "b" }.ToCommaString());
 		Assert.Matches("^[0-9]{8}$", PGUtils.GetRandomNumber(8));
-		Assert.Matches("^[A-E0-9]{10}$", PGUtils.GetRandomHexNumber());
+		string hex = PGUtils.GetRandomHexNumber(3000);
+		Assert.Matches("^[A-F0-9]{3000}$", hex);
+		Assert.Equal("0123456789ABCDEF", new string(hex.Distinct().OrderBy(c => c).ToArray()));
 
 		var trigger = new GameObject("button").AddComponent<EventTrigger>();
 		BaseEventData seen = null;
@@ -263,11 +265,13 @@ public class LibraryTests : EngineTest
 		var score = new PGInt(3, v => seen.Add(v));
 		score.Value = 5;
 		var hidden = new PGIntSec(7, v => seen.Add(v));
-		var speed = new PGFloatSec(1.5f);
+		var speed = new PGFloatSec(0.1f, v => seen.Add(v));
+		Assert.Equal(0.1f, speed.Value);
+		speed.Value = 12.34f;
 		var place = new PGVector3(v => seen.Add(v));
 		place.Value = PGVector3.Same(2f);
-		Assert.Equal(new object[] { 5, new Vector3(2, 2, 2) }, seen);
-		Assert.Equal((7, 1.5f), (hidden.Value, speed.Value));
+		Assert.Equal(new object[] { 5, 12.34f, new Vector3(2, 2, 2) }, seen);
+		Assert.Equal((7, 12.34f), (hidden.Value, speed.Value));
 
 		var parent = new GameObject("parent").transform;
 		parent.position = new Vector3(1, 1, 0);
