@@ -12,6 +12,7 @@ public class PGDataStore
     public IPGDataStoreProvider Provider;
 
     Dictionary<string, object> Data = new Dictionary<string, object>();
+    bool isLoaded;
 
     public PGDataStore(string _fileName, string _folder)
     {
@@ -38,8 +39,11 @@ public class PGDataStore
         if (_provider != null) Provider = _provider;
     }
 
+    // Only a loaded store is saved here, so a store never loaded writes nothing over the file,
+    // and a finalizer must not throw.
     ~PGDataStore() {
-        Save();
+        if (!isLoaded) return;
+        try { Save(); } catch (System.Exception) { }
     }
 
     // SET
@@ -133,6 +137,7 @@ public class PGDataStore
 
             if (!File.Exists(fileName)) {
                 Data.Clear();
+                isLoaded = true;
                 return;
             }
             sData = File.ReadAllText(fileName);
@@ -143,11 +148,12 @@ public class PGDataStore
             if (UseEncryption) sData = PGUtils.DES_Decrypt(sData,EncKey);
         }
 
-        if (!string.IsNullOrEmpty(sData) && sData.Length > 20) {
+        if (!string.IsNullOrEmpty(sData)) {
             var d1 = Json.Deserialize(sData) as Dictionary<string, object>;
             Data.Clear();
             Data = new Dictionary<string, object>(d1);
         }
+        isLoaded = true;
     }
 
     string GetFullPath(string fname)

@@ -72,10 +72,14 @@ public class UPA_GameObject : UPActionBase
 					UnityEngine.Object.Destroy(m_TargetComponent);
 					break;
 					case eUPGameObjectAction.DisableObject:
-					(m_TargetComponent as Behaviour).enabled=false;
+					if(m_TargetComponent is Renderer) (m_TargetComponent as Renderer).enabled=false;
+					else if(m_TargetComponent is Collider) (m_TargetComponent as Collider).enabled=false;
+					else (m_TargetComponent as Behaviour).enabled=false;
 					break;
 					case eUPGameObjectAction.EnableObject:
-					(m_TargetComponent as Behaviour).enabled=true;
+					if(m_TargetComponent is Renderer) (m_TargetComponent as Renderer).enabled=true;
+					else if(m_TargetComponent is Collider) (m_TargetComponent as Collider).enabled=true;
+					else (m_TargetComponent as Behaviour).enabled=true;
 					break;
 					case eUPGameObjectAction.SendMessage:
 					m_TargetComponent.SendMessage(m_SendMessageMethodName, m_SendMessageValue, m_SendMessageOptions);

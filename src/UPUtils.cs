@@ -55,8 +55,9 @@ public class UniAspectRatio{
             return 0;
         }
         set{
-            // The setter assigns the property to itself and so recurses on every set.
-            RatioNum = value;
+            // Kept as w:100, which the getter reads back to 2 decimals.
+            w = (int)Math.Round(value * 100);
+            h = 100;
         }
     }
 }

@@ -163,9 +163,7 @@ public static class UniPlatform
     /// <value><c>true</c> if this instance is windows; otherwise, <c>false</c>.</value>
     public static bool isWindows{
         get{
-            // MetroPlayerARM is not in this list, so an ARM Metro device reports false here but
-            // true from isWindows8 and isWindowsMetro.
-            return (UnityEngine.Application.platform == RuntimePlatform.WindowsPlayer || UnityEngine.Application.platform == RuntimePlatform.MetroPlayerX64 || UnityEngine.Application.platform == RuntimePlatform.MetroPlayerX86);
+            return (UnityEngine.Application.platform == RuntimePlatform.WindowsPlayer || UnityEngine.Application.platform == RuntimePlatform.MetroPlayerX64 || UnityEngine.Application.platform == RuntimePlatform.MetroPlayerX86 || UnityEngine.Application.platform == RuntimePlatform.MetroPlayerARM);
         }
     }
 
@@ -225,8 +223,7 @@ public static class UniPlatform
     /// <value><c>true</c> if this instance is stand alone; otherwise, <c>false</c>.</value>
     public static bool isStandAlone{
         get{
-            // Built on isWindows, so an x64 or x86 Metro player counts as standalone and an ARM
-            // one does not.
+            // Built on isWindows, so a Metro player counts as standalone.
             return (isWindows || isOSX || isLinux);
         }
     }
@@ -724,9 +721,8 @@ public static class UniPlatform
     /// <value><c>true</c> if is i os ver equal or greater4; otherwise, <c>false</c>.</value>
     public static bool isiOSVerEqualOrGreater4{
         get{
-            // This is a list of named versions rather than a numeric comparison, so a version that
-            // parses as Unknown gives false even if it is newer.
-            return (_UPiOSVer == eiOSVersion.iOS4 || _UPiOSVer == eiOSVersion.iOS5 || _UPiOSVer == eiOSVersion.iOS6 || _UPiOSVer == eiOSVersion.iOS7 || _UPiOSVer == eiOSVersion.iOS8);
+            // A numeric comparison, so a version newer than the named ones counts too.
+            return (_UPGetiOSVersion() >= 4);
         }
     }
 
@@ -737,9 +733,7 @@ public static class UniPlatform
     /// <value><c>true</c> if is i os ver equal or greater5; otherwise, <c>false</c>.</value>
     public static bool isiOSVerEqualOrGreater5{
         get{
-            // This is a list of named versions rather than a numeric comparison, so Unknown gives
-            // false.
-            return (_UPiOSVer == eiOSVersion.iOS5 || _UPiOSVer == eiOSVersion.iOS6 || _UPiOSVer == eiOSVersion.iOS7 || _UPiOSVer == eiOSVersion.iOS8);
+            return (_UPGetiOSVersion() >= 5);
         }
     }
 
@@ -750,9 +744,7 @@ public static class UniPlatform
     /// <value><c>true</c> if is i os ver equal or greater6; otherwise, <c>false</c>.</value>
     public static bool isiOSVerEqualOrGreater6{
         get{
-            // This is a list of named versions rather than a numeric comparison, so Unknown gives
-            // false.
-            return (_UPiOSVer == eiOSVersion.iOS6 || _UPiOSVer == eiOSVersion.iOS7 || _UPiOSVer == eiOSVersion.iOS8);
+            return (_UPGetiOSVersion() >= 6);
         }
     }
     #endregion
@@ -899,8 +891,8 @@ public static class UniPlatform
     #region iOS ver
     private static eiOSVersion _UPiOSVer{
         get{
-            // 0 means the string did not start with "iPhone OS" or the digit failed to parse; 1, 2
-            // and 9 all fall to Unknown.
+            // 0 means the string did not start with "iPhone OS" or the number failed to parse; 1, 2
+            // and 9 or more all fall to Unknown.
             switch(_UPGetiOSVersion()){
                 case 0: return eiOSVersion.NonIOS;
                 case 3: return eiOSVersion.iOS3;
@@ -916,12 +908,11 @@ public static class UniPlatform
     private static int _UPGetiOSVersion() {
         string osVersion = SystemInfo.operatingSystem;
         int iosVersion = 0;
-        // Only the first character after the prefix and its following space is used, so "iPhone OS
-        // 8.1" gives 8 but a two-digit major version yields only its first digit, for example 1.
+        // The major number after the prefix and its following space is used, so "iPhone OS 8.1"
+        // gives 8 and "iPhone OS 10.2" gives 10.
         if (osVersion.StartsWith("iPhone OS")) {
-            // Remove(0, 10) drops "iPhone OS " including the space; a string of 10 characters or
-            // fewer then makes Substring throw.
-            osVersion = osVersion.Remove(0, 10).Substring(0, 1);
+            // Remove(0, 10) drops "iPhone OS " including the space.
+            osVersion = osVersion.Remove(0, 10).Split('.')[0];
             // A failed parse leaves iosVersion at 0, which the caller treats as non-iOS.
             System.Int32.TryParse(osVersion, out iosVersion);
         }

@@ -102,7 +102,8 @@ namespace UnityEngine
 		}
 	}
 
-	public class Renderer : Component { public Material sharedMaterial; }
+	public class Renderer : Component { public bool enabled = true; public Material sharedMaterial; }
+	public class Collider : Component { public bool enabled = true; }
 	public class SpriteRenderer : Renderer { public Sprite sprite; }
 	public class GUITexture : Behaviour { public Color color = Color.white; }
 	public class Camera : Behaviour { public Color backgroundColor = Color.white; }

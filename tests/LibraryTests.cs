@@ -77,13 +77,14 @@ public class LibraryTests : EngineTest
 	}
 
 	[Theory]
-	[InlineData("iPhone OS 8.1", eiOSVersion.iOS8)]
-	[InlineData("iPhone OS 10.2", eiOSVersion.Unknown)]
-	[InlineData("Android OS 4.4", eiOSVersion.NonIOS)]
-	public void IOSVersionIsReadFromTheFirstDigit(string os, eiOSVersion version)
+	[InlineData("iPhone OS 8.1", eiOSVersion.iOS8, true)]
+	[InlineData("iPhone OS 10.2", eiOSVersion.Unknown, true)]
+	[InlineData("Android OS 4.4", eiOSVersion.NonIOS, false)]
+	public void IOSVersionIsReadFromTheMajorNumber(string os, eiOSVersion version, bool sixOrNewer)
 	{
 		SystemInfo.operatingSystem = os;
 		Assert.Equal(version, UniPlatform.iOSVersion);
+		Assert.Equal(sixOrNewer, UniPlatform.isiOSVerEqualOrGreater6);
 	}
 
 	[Fact]
@@ -93,6 +94,8 @@ public class LibraryTests : EngineTest
 		Assert.Equal(eAspectRatio.aspect_16x10, UniPlatform.CalcAspectRatio(new UniScreenRes { width = 1280, height = 800 }));
 		Assert.Equal(eAspectRatio.aspect_Unknown, UniPlatform.CalcAspectRatio(1024, 600));
 		Assert.Equal(eAspectRatio.aspect_Unknown, UniPlatform.CalcAspectRatio(1024, 0));
+		var ratio = new UniAspectRatio(4, 3, eAspectRatio.aspect_4x3) { RatioNum = 1.78 };
+		Assert.Equal(1.78, ratio.RatioNum);
 	}
 
 	static UPPlatformItem Item(eUniPlatform platform, params UPExpressionBase[] expressions)
@@ -129,6 +132,7 @@ public class LibraryTests : EngineTest
 				Platforms = { Item(eUniPlatform.Android) },
 				Actions = {
 					new UPA_GameObject { m_TargetGameObject = target, m_Action = eUPGameObjectAction.DisableObject, UPH_Delay = eUPDelayType.Custom, UPH_DelayCustom = 1500 },
+					new UPA_GameObject { m_Type = eUPGameObjectType.Component, m_TargetComponent = target.renderer, m_Action = eUPGameObjectAction.DisableObject },
 					new UPA_Transform { m_TargetTransform = target.transform, m_Operation = eUPMathOps.Add, m_Value = new Vector3(1, 2, 3) },
 					new UPA_Material { m_TargetGameObject = target, m_Material = material },
 					new UPA_LoadScene { m_SceneName = "Extra", m_Method = eUPSceneLoadOptions.Additive },
@@ -141,6 +145,7 @@ public class LibraryTests : EngineTest
 		Assert.True(dropped == null);
 		Assert.Equal(new Vector3(1, 2, 3), target.transform.position);
 		Assert.Same(material, target.renderer.sharedMaterial);
+		Assert.False(target.renderer.enabled);
 		Assert.Contains(Engine.Objects, go => go.name == "extra");
 		Engine.Run(1.4f);
 		Assert.True(target.activeSelf);
@@ -193,12 +198,28 @@ public class LibraryTests : EngineTest
 		store.SetBool("sound", true);
 		store.Save();
 		Assert.Contains("\"coins\":5", File.ReadAllText(Path.Combine(folder, "save.pds")));
+		LeaveUnloaded(folder);
+		System.GC.Collect();
+		System.GC.WaitForPendingFinalizers();
 
 		var again = new PGDataStore("save", folder);
 		again.Load();
 		Assert.Equal((5, "Ada", 0.5f, true), (again.GetInt("coins"), again.GetString("name"), again.GetFloat("volume"), again.GetBool("sound")));
 		again.Delete("coins");
 		Assert.Equal(7, again.GetInt("coins", 7));
+
+		var small = new PGDataStore("small", folder);
+		small.SetInt("lives", 3);
+		small.Save();
+		small.SetInt("lives", 9);
+		small.Load();
+		Assert.Equal(3, small.GetInt("lives"));
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	static void LeaveUnloaded(string folder)
+	{
+		new PGDataStore("save", folder).SetInt("coins", 1);
 	}
 
 	sealed class MemoryProvider : IPGDataStoreProvider
