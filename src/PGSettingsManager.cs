@@ -2,8 +2,8 @@ using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// Singleton that stores handedness and rotation in PlayerPrefs and applies them to the fretboard
-/// and settings labels.
+/// Singleton that stores handedness, rotation and the Play Services flag in PlayerPrefs and applies
+/// them to the fretboard and settings labels.
 /// </summary>
 public class PGSettingsManager : MonoBehaviour {
 	
@@ -51,7 +51,7 @@ public class PGSettingsManager : MonoBehaviour {
 		int dirSetting = PlayerPrefs.GetInt("Direction", 0);
 		Settings_Rotation = dirSetting == 0 ? eGuitarRotation.Normal : eGuitarRotation.Rotate180;
 
-		isSocialEnabled = true;
+		isSocialEnabled = PlayerPrefs.GetInt("Social", 1) == 1;
 
 		// PGVars.inst may still be null during this Awake, since Awake order between objects is
 		// not fixed. In that case only the fields are set.
@@ -79,6 +79,7 @@ public class PGSettingsManager : MonoBehaviour {
 	public void SaveSettings() {
 		PlayerPrefs.SetInt("HandPos", Settings_Direction == eGuitarDirection.RightHanded ? 0 : 1);
 		PlayerPrefs.SetInt("Direction", Settings_Rotation == eGuitarRotation.Normal ? 0 : 1);
+		PlayerPrefs.SetInt("Social", isSocialEnabled ? 1 : 0);
 	}
 	
 	

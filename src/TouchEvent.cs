@@ -77,7 +77,7 @@ public class TouchEvent : MonoBehaviour
                     }
                     else if (variant == 1)
                     {
-                        PGVars.inst.TrainingGO2.position = new Vector3(_t.position.x, _t.position.y, PGVars.inst.TrainingGO.position.z);
+                        PGVars.inst.TrainingGO2.position = new Vector3(_t.position.x, _t.position.y, PGVars.inst.TrainingGO2.position.z);
                         if (!PGVars.inst.TrainingGO2.gameObject.activeSelf)
                         {
                             PGVars.inst.TrainingGO2.gameObject.SetActive(true);

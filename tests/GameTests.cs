@@ -223,9 +223,12 @@ public class GameTests : EngineTest
 		Assert.Equal("Right Handed", PGVars.inst.Settings_DirectionText.text);
 		Engine.Run(0.6f);
 		Assert.Equal(new Vector3(0, 0, 180), PGVars.inst.GuitarFred.eulerAngles);
+		PGGUIEngine.inst.Settings_SocialLeaderBoard_Click();
+		Assert.Equal("Play Services Off", PGVars.inst.Settings_GameCenterText.text);
 
 		OpenMain();
 		Assert.Equal(eGuitarDirection.RightHanded, PGSettingsManager.inst.Settings_Direction);
+		Assert.False(PGSettingsManager.inst.isSocialEnabled);
 	}
 
 	[Theory]
