@@ -201,8 +201,7 @@ public static class UPUtils{
         // every other property counts as true so a preview is not hidden by device checks.
         if(Setup){
 
-            eUPProperty uPProperty = exp.ExpProperty;
-            switch( uPProperty )
+            switch( exp.ExpProperty )
             {
                 case eUPProperty.Platform:
                     if (exp .ExpOperatorFirst  == eUPOperatorFirst.Equal)

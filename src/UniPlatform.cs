@@ -33,8 +33,7 @@ public static class UniPlatform
                 case RuntimePlatform.OSXPlayer: UP = eUniPlatform.MacOSX; break;
                 case RuntimePlatform.WindowsPlayer: UP = eUniPlatform.Windows; break;
                 case RuntimePlatform.WP8Player: UP = eUniPlatform.Windows8Phone; break;
-                // All three Metro targets, ARM included, collapse into WindowsMetro here, while
-                // isWindows checks only the x64 and x86 variants.
+                // All three Metro targets, ARM included, collapse into WindowsMetro here.
                 case RuntimePlatform.MetroPlayerARM:
                 case RuntimePlatform.MetroPlayerX64:
                 case RuntimePlatform.MetroPlayerX86: UP = eUniPlatform.WindowsMetro; break;

@@ -56,9 +56,9 @@ public class UniPlatformManager : MonoBehaviour {
         if(pgrp.GroupType == eGroupType.Restrict){
             // In setup mode the given platform replaces the runtime one, so a preview can be
             // checked in the editor.
-            eUniPlatform currPlatataform = UniPlatform.platform;
+            eUniPlatform currPlatform = UniPlatform.platform;
             if(Setup){
-                currPlatataform = Platform;   
+                currPlatform = Platform;   
             }
 
             foreach (UPPlatformItem plat in pgrp.Platforms) {
@@ -68,7 +68,7 @@ public class UniPlatformManager : MonoBehaviour {
                     flgDst = UPCustomExpression(plat, Setup, Platform);
                 }else{
                     // Edition All on the caller's side matches an item of any edition.
-                    if((plat .PlatformID == currPlatataform) && (( plat.Edition == Edition) || ( Edition == eUniEdition.All)))
+                    if((plat .PlatformID == currPlatform) && (( plat.Edition == Edition) || ( Edition == eUniEdition.All)))
                         flgDst = true;
                 }
 
@@ -99,8 +99,8 @@ public class UniPlatformManager : MonoBehaviour {
             // All expressions are evaluated first so each one's stored result is fresh before they
             // are combined.
             for(int i=0; i<plat .CustomExpression.Count; i++) {
-                UPExpressionBase valInt = plat.CustomExpression[i];
-                UPUtils.EvaluateExpression(ref valInt,Setup,Platform);
+                UPExpressionBase exp = plat.CustomExpression[i];
+                UPUtils.EvaluateExpression(ref exp,Setup,Platform);
             }
             bool finalResult = false;
             // The operator stored on each expression joins it to the next one, left to right with
@@ -108,18 +108,18 @@ public class UniPlatformManager : MonoBehaviour {
             eUPOperatorLast lastOpt = eUPOperatorLast.OR;
             if(plat .CustomExpression.Count > 1){
                 for(int i=0; i<plat .CustomExpression.Count; i++) {
-                    UPExpressionBase valInt = plat.CustomExpression[i];
-                    UPUtils.LogDebug("Expression "+i.ToString()+" value is "+valInt.ExpResult.ToString()+" content: "+valInt.ExpValue.ToString());
+                    UPExpressionBase exp = plat.CustomExpression[i];
+                    UPUtils.LogDebug("Expression "+i.ToString()+" value is "+exp.ExpResult.ToString()+" content: "+exp.ExpValue.ToString());
                     if(i == 0){
-                        finalResult = valInt.ExpResult;
-                        lastOpt = valInt .ExpOperatorLast;
+                        finalResult = exp.ExpResult;
+                        lastOpt = exp .ExpOperatorLast;
                     }else{
                         if(lastOpt == eUPOperatorLast.AND){
-                            finalResult = ExpOpAND(finalResult, valInt.ExpResult);
+                            finalResult = ExpOpAND(finalResult, exp.ExpResult);
                         }else{
-                            finalResult = ExpOpOR(finalResult, valInt.ExpResult);
+                            finalResult = ExpOpOR(finalResult, exp.ExpResult);
                         }
-                        lastOpt = valInt .ExpOperatorLast;
+                        lastOpt = exp .ExpOperatorLast;
                     }
                 }
             }else{
