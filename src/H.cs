@@ -401,8 +401,7 @@ public static class PGIEnumerableExt
     }
 
     public static void PGEach<T>(this IList<T> source, Action<T, int> action) {
-        var count = 0;
-        for (int i = 0; i < source.Count; i++) action(source[i], count++);
+        for (int i = 0; i < source.Count; i++) action(source[i], i);
     }
 
     public delegate void PGEachActionIterate<T>(T value, int i, ref bool doBreak);
@@ -463,13 +462,13 @@ public static class PGIEnumerableExt
 
     public static int PGSum<T>(this IList<int> source) {
         int rc = 0;
-        for (int i = 0; i < source.Count; i++)  rc += Convert.ToInt32(source[i]);
+        for (int i = 0; i < source.Count; i++)  rc += source[i];
         return rc;
     }
 
     public static float PGSum<T>(this IList<float> source) {
         float rc = 0;
-        for (int i = 0; i < source.Count; i++)  rc+= Convert.ToSingle(source[i]);
+        for (int i = 0; i < source.Count; i++)  rc+= source[i];
         return rc;
     }
 

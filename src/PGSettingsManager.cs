@@ -68,8 +68,7 @@ public class PGSettingsManager : MonoBehaviour {
 				iTween.RotateTo(PGVars.inst.GuitarFred.gameObject, new Vector3(0f, 0, 180f), 0.5f);
 			}
 			
-			string temp = "Play Services ";
-			PGVars.inst.Settings_GameCenterText.text = temp + (isSocialEnabled ? "On" : "Off");
+			PGVars.inst.Settings_GameCenterText.text = "Play Services " + (isSocialEnabled ? "On" : "Off");
 			
 			PGVars.inst.Settings_DirectionText.text = (Settings_Direction == eGuitarDirection.RightHanded ? "Right Handed" : "Left Handed");
 			

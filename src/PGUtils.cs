@@ -98,8 +98,7 @@ public static class PGUtils
 	        {
 	            using (StreamReader rStreamReader = new StreamReader(rCryptoStream))
 	            {
-                    string res = rStreamReader.ReadToEnd();
-                    return res;
+                    return rStreamReader.ReadToEnd();
 	            }
 	        }
 	    }

@@ -116,9 +116,7 @@ public static ReferenceArray inst = null;
 		// The flag is stored before the store page opens, so it counts as rated whether or not a
 		// rating is left.
 		PlayerPrefs.SetInt("RateAppVer_"+PolyAnalytics.inst.AppVer.ToString(), 1);
-		string myURL = string.Empty;
-		myURL = "https://play.google.com/store/apps/details?id=com.belnotor.scorist";
-		Application.OpenURL(myURL);
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.belnotor.scorist");
 
 	}
 
