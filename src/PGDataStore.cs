@@ -149,9 +149,9 @@ public class PGDataStore
         }
 
         if (!string.IsNullOrEmpty(sData)) {
-            var d1 = Json.Deserialize(sData) as Dictionary<string, object>;
+            var loaded = Json.Deserialize(sData) as Dictionary<string, object>;
             Data.Clear();
-            Data = new Dictionary<string, object>(d1);
+            Data = new Dictionary<string, object>(loaded);
         }
         isLoaded = true;
     }

@@ -7,7 +7,7 @@ public class PGMainMenuWindow : MonoBehaviour {
 	private GameObject _g = null;
 	private Transform _t = null;
 	
-	private bool FBInstalled;
+	private bool FinalGuitarInstalled;
 
 	
 	void Awake() {
@@ -24,12 +24,12 @@ public class PGMainMenuWindow : MonoBehaviour {
 	void Start()
 	{
 		// Checked once in Start. FinalGuitarGO is hidden when the check returns true.
-		FBInstalled = PGNativeCall._CheckFinalGuitar();
+		FinalGuitarInstalled = PGNativeCall._CheckFinalGuitar();
 		UpdateState();
 	}
 
 	public void UpdateState() {
-		FinalGuitarGO.SetActive(!FBInstalled);
+		FinalGuitarGO.SetActive(!FinalGuitarInstalled);
 	}
 
 }

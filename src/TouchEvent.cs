@@ -42,15 +42,15 @@ public class TouchEvent : MonoBehaviour
 
 
         uiItem = GetComponent<tk2dUIItem>();
-        uiItem.OnDown += UiItem_OnClick;
+        uiItem.OnDown += UiItem_OnDown;
     }
 
     private void Destroy()
     {
-        uiItem.OnDown -= UiItem_OnClick;
+        uiItem.OnDown -= UiItem_OnDown;
     }
 
-    private void UiItem_OnClick()
+    private void UiItem_OnDown()
     {
         Selected();
     }

@@ -51,7 +51,7 @@ public class UniPlatformManager : MonoBehaviour {
     /// <param name="Platform">Platform.</param>
     /// <param name="Edition">Edition.</param>
     public void UPRestrict(UPPlatformGroup pgrp, bool Setup = false,eUniPlatform Platform = eUniPlatform.Unknown, eUniEdition Edition = eUniEdition.All) {
-        bool flgDst = false;
+        bool matched = false;
         
         if(pgrp.GroupType == eGroupType.Restrict){
             // In setup mode the given platform replaces the runtime one, so a preview can be
@@ -65,19 +65,19 @@ public class UniPlatformManager : MonoBehaviour {
                 if(plat .PlatformID == eUniPlatform.Custom){
                     // The result is overwritten rather than combined, but the loop breaks on the
                     // first true, so any matching item keeps the object.
-                    flgDst = UPCustomExpression(plat, Setup, Platform);
+                    matched = UPCustomExpression(plat, Setup, Platform);
                 }else{
                     // Edition All on the caller's side matches an item of any edition.
                     if((plat .PlatformID == currPlatform) && (( plat.Edition == Edition) || ( Edition == eUniEdition.All)))
-                        flgDst = true;
+                        matched = true;
                 }
 
-                if(flgDst){
+                if(matched){
                     break;
                 }
             }
 
-            if(!flgDst){
+            if(!matched){
                 // Destroys the whole GameObject the manager is on, not just this component; an
                 // empty Platforms list always leads here.
                 RemoveGOFromScene();
