@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The game's jobs, through the start's scenes as the program joins them.</summary>
+/// <summary>The game's modes, screens and services, through the start's scenes.</summary>
 public class GameTests : EngineTest
 {
 	[Fact]
